@@ -1629,8 +1629,8 @@ namespace DataPlotter
                                 if ((Math.Pow(item_buf.PosData.y, 2) + Math.Pow(item_buf.PosData.x, 2)) > (Math.Pow(xRectEnd0, 2)))
                                 {
                                     double hu = CalBearing(item_buf) / 180 * Math.PI;
-                                    ishipx = xRectEnd0 * Math.Cos(hu);
-                                    ishixy = xRectEnd0 * Math.Sin(hu);
+                                    ishipx = xRectEnd0 * Math.Sin(hu);
+                                    ishixy = xRectEnd0 * Math.Cos(hu);
                                 }
                                 else
                                 {
@@ -1676,8 +1676,8 @@ namespace DataPlotter
                                 if ((Math.Pow(item_buf.PosData.y, 2) + Math.Pow(item_buf.PosData.x, 2)) > (Math.Pow(xRectEnd0, 2)))
                                 {
                                     double hu = CalBearing(item_buf) / 180 * Math.PI;
-                                    ishipx = xRectEnd0 * Math.Cos(hu);
-                                    ishixy = xRectEnd0 * Math.Sin(hu);
+                                    ishipx = xRectEnd0 * Math.Sin(hu);
+                                    ishixy = xRectEnd0 * Math.Cos(hu);
                                 }
                                 else
                                 {
@@ -1925,8 +1925,8 @@ namespace DataPlotter
                                 if ((Math.Pow(item_buf.PosData.y, 2) + Math.Pow(item_buf.PosData.x, 2)) > (Math.Pow(xRectEnd0, 2)))
                                 {
                                     double hu = CalBearing(item_buf) / 180 * Math.PI;
-                                    ItargetxToParam = xRectEnd0 * Math.Cos(hu);
-                                    ItargetyToParam = xRectEnd0 * Math.Sin(hu);
+                                    ItargetxToParam = xRectEnd0 * Math.Sin(hu);
+                                    ItargetyToParam = xRectEnd0 * Math.Cos(hu);
                                 }
                                 else
                                 {
@@ -1970,8 +1970,8 @@ namespace DataPlotter
                                 if ((Math.Pow(item_buf.PosData.y, 2) + Math.Pow(item_buf.PosData.x, 2)) > (Math.Pow(xRectEnd0, 2)))
                                 {
                                     double hu = CalBearing(item_buf) / 180 * Math.PI;
-                                    ItargetxToParam = xRectEnd0 * Math.Cos(hu);
-                                    ItargetyToParam = xRectEnd0 * Math.Sin(hu);
+                                    ItargetxToParam = xRectEnd0 * Math.Sin(hu);
+                                    ItargetyToParam = xRectEnd0 * Math.Cos(hu);
                                 }
                                 else
                                 {
@@ -2134,7 +2134,7 @@ namespace DataPlotter
                             }
                             else//显示的航迹小于已有航迹个数
                             {
-                                if (TargetPosCurve[i1].Count > 0)
+                                if (TargetPosCurve[i1].Count > 0 && TargetIsShowList[i1])
                                 {
                                     for (i = 0; i < TargetPosCurve[i1].Count; i++)
                                     {
@@ -2428,7 +2428,7 @@ namespace DataPlotter
                             else
                             {
 
-                                if (TargetPosCurve2[k].Count > 0)
+                                if (TargetPosCurve2[k].Count > 0 && TargetIsShowList[k])
                                 {
                                     for (i = 0; i < TargetPosCurve2[k].Count; i++)
                                     {
@@ -2664,6 +2664,8 @@ namespace DataPlotter
 
         public void SetValidTargetNum(int validTargetNum)
         {
+            ValidTargetNum = validTargetNum;
+            Invalidate();
         }
         /**
        * 静态目标显示组号
@@ -2911,7 +2913,7 @@ namespace DataPlotter
 
             if (PlotterDrawMode == ControlDrawMode.CircleMode)   //球坐标
             {
-                if (zoomValue == 0)
+                if (zoomValue != 0)
                 {
                     xRectEnd0 *= 0.5;
                     xRectStart0 *= 0.5;
@@ -3380,7 +3382,7 @@ namespace DataPlotter
         {
             double k = 0;
             k = (x_value - chartArea.X - ChartArea.Width / 2)
-                * xRectEnd0 / ChartArea.Width / 2 - DisPos.PosData.x;
+                * xRectEnd0 / (ChartArea.Width / 2) - DisPos.PosData.x;
 
             return k;
         }
@@ -3393,7 +3395,7 @@ namespace DataPlotter
         public double yScreenToGeo2(double y_value)
         {
             double k = H0;
-            k = (y_value - chartArea.Top - ChartArea.Height / 2) * yRectEnd0 / ChartArea.Height / 2
+            k = (y_value - chartArea.Top - ChartArea.Height / 2) * yRectEnd0 / (ChartArea.Height / 2)
                 - DisPos.PosData.y;
             return k;
         }
