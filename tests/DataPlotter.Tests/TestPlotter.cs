@@ -2,6 +2,10 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
+
+// Mono 的 libgdiplus/fontconfig 不能多线程同时绘图,测试逐个运行
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace DataPlotterTests
 {
