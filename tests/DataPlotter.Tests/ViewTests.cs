@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using Xunit;
 using static DataPlotterTests.TestPlotter;
@@ -26,6 +27,21 @@ namespace DataPlotterTests
             Assert.Equal(270, p.yScreenToGeo(p.ChartArea.Top), 6);
             Assert.Equal("目标11", p.LabelText("target1ColorLabel"));
             Assert.Equal("目标15", p.LabelText("target5ColorLabel"));
+        }
+
+        [Fact]
+        public void RepaintingAfterMouseMovesKeepsMemoryFlat()
+        {
+            TestPlotter p = new TestPlotter();
+            p.Size = new Size(1600, 1200);
+            p.DragTo(300, 200);
+            p.Draw().Dispose();
+            long before = Process.GetCurrentProcess().WorkingSet64;
+            for (int i = 0; i < 30; i++)
+            {
+                p.Draw().Dispose();
+            }
+            Assert.True(Process.GetCurrentProcess().WorkingSet64 - before < 100L << 20);
         }
 
         [Fact]

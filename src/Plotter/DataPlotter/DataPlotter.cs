@@ -1158,6 +1158,8 @@ namespace DataPlotter
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            Bitmap bm = null;
+            Graphics bmg = null;
             try
             {
 
@@ -1175,12 +1177,16 @@ namespace DataPlotter
                 //还需要重新做背景画板
                 if (IsPrint)
                 {
+                    if (gPrint != null)
+                        gPrint.Dispose();
+                    if (BmpToPrint != null)
+                        BmpToPrint.Dispose();
                     BmpToPrint = new System.Drawing.Bitmap(ClientRectangle.Width, ClientRectangle.Height, g);
                     gPrint = Graphics.FromImage(BmpToPrint);
                 }
 
-                Bitmap bm = new Bitmap(Math.Abs(W0), Math.Abs(H0));
-                Graphics bmg = Graphics.FromImage(bm);
+                bm = new Bitmap(Math.Abs(W0), Math.Abs(H0));
+                bmg = Graphics.FromImage(bm);
                 if (PlotterDrawMode == ControlDrawMode.CircleMode)
                 {
                     MessureRangeLabel.Visible = false;
@@ -2025,6 +2031,8 @@ namespace DataPlotter
 
                         }
 
+                        TargetPointBrush.Dispose();
+                        TargetBeginPointBrush.Dispose();
                     }
                     #endregion 绘制目标位置
 
@@ -2239,6 +2247,7 @@ namespace DataPlotter
                     target2InfoLabelX.BackColor = Color.White;
                     target3InfoLabelX.BackColor = Color.White;
                     target4InfoLabelX.BackColor = Color.White;
+                    target5InfoLabelX.BackColor = Color.White;
                     for (int i = 0; i < TargetCount; i++)
                     {
                         //显示目标位置经纬度
@@ -2453,6 +2462,13 @@ namespace DataPlotter
             catch (System.Exception ex)
             {
                 Exception a = ex;
+            }
+            finally
+            {
+                if (bmg != null)
+                    bmg.Dispose();
+                if (bm != null)
+                    bm.Dispose();
             }
         }
 
