@@ -1624,7 +1624,7 @@ namespace DataPlotter
                         Point shipPoint;
                         shipPoint = new Point();
                         //船相对输入的中心点距离过远超出时，始终显示为半径的方向
-                        double ishipx, ishixy;
+                        double ishipx, ishipy;
                         if (ShipPosCurve != null && ShipPosCurve.Count > 0)
                         {
                             for (i = 0; i < ShipPosCurve.Count; i++)
@@ -1636,16 +1636,16 @@ namespace DataPlotter
                                 {
                                     double hu = CalBearing(item_buf) / 180 * Math.PI;
                                     ishipx = xRectEnd0 * Math.Sin(hu);
-                                    ishixy = xRectEnd0 * Math.Cos(hu);
+                                    ishipy = xRectEnd0 * Math.Cos(hu);
                                 }
                                 else
                                 {
                                     ishipx = item_buf.PosData.y;
-                                    ishixy = item_buf.PosData.x;
+                                    ishipy = item_buf.PosData.x;
                                 }
 
                                 shipPoint.X = (int)(chartArea.X + ChartArea.Width / 2 + (ishipx + DisPos.PosData.x) / xRectEnd0 * (ChartArea.Width / 2));
-                                shipPoint.Y = (int)(chartArea.Top + ChartArea.Height / 2 + (ishixy + DisPos.PosData.y) / yRectEnd0 * (ChartArea.Height / 2));
+                                shipPoint.Y = (int)(chartArea.Top + ChartArea.Height / 2 + (ishipy + DisPos.PosData.y) / yRectEnd0 * (ChartArea.Height / 2));
 
                                 if (shipPoint.X > chartArea.X + ChartArea.Width)
                                 {
@@ -1683,16 +1683,16 @@ namespace DataPlotter
                                 {
                                     double hu = CalBearing(item_buf) / 180 * Math.PI;
                                     ishipx = xRectEnd0 * Math.Sin(hu);
-                                    ishixy = xRectEnd0 * Math.Cos(hu);
+                                    ishipy = xRectEnd0 * Math.Cos(hu);
                                 }
                                 else
                                 {
                                     ishipx = item_buf.PosData.y;
-                                    ishixy = item_buf.PosData.x;
+                                    ishipy = item_buf.PosData.x;
                                 }
 
                                 shipPoint.X = (int)(chartArea.X + ChartArea.Width / 2 + (ishipx + DisPos.PosData.x) / xRectEnd0 * (ChartArea.Width / 2));
-                                shipPoint.Y = (int)(chartArea.Top + ChartArea.Height / 2 + (ishixy + DisPos.PosData.y) / yRectEnd0 * (ChartArea.Height / 2));
+                                shipPoint.Y = (int)(chartArea.Top + ChartArea.Height / 2 + (ishipy + DisPos.PosData.y) / yRectEnd0 * (ChartArea.Height / 2));
 
                                 if (shipPoint.X > chartArea.X + ChartArea.Width)
                                 {
@@ -1885,7 +1885,7 @@ namespace DataPlotter
                     if (PlotterDrawMode == ControlDrawMode.RectMode)
                     {
                         Common.Position DingWeiPoint;
-                        Font defWeiPointFont = new System.Drawing.Font("Tahoma", 9.0f, FontStyle.Regular);
+                        Font dingWeiPointFont = new System.Drawing.Font("Tahoma", 9.0f, FontStyle.Regular);
                         for (int i1 = 0; i1 < DingWeiPointNumber; i1++)
                         {
                             DingWeiPoint = DingWeiPointPos[i1];
@@ -1894,8 +1894,8 @@ namespace DataPlotter
                             Rectangle BackGroundRect = new Rectangle((int)(X - DingWeiPointWidth), (int)(Y - DingWeiPointHeight), (int)DingWeiPointWidth * 2, (int)DingWeiPointHeight * 2);//预设目标1
                             g.DrawImage(DingWeiPointImage, BackGroundRect);
                             LabelText = "定位点" + (i1 + 1).ToString();
-                            textSize = g.MeasureString(LabelText, defWeiPointFont);
-                            g.DrawString(LabelText, defWeiPointFont, System.Drawing.Brushes.DimGray,
+                            textSize = g.MeasureString(LabelText, dingWeiPointFont);
+                            g.DrawString(LabelText, dingWeiPointFont, System.Drawing.Brushes.DimGray,
                                 (int)(X - DingWeiPointWidth), (int)(Y - DingWeiPointHeight - textSize.Height));
                         }
                     }
@@ -1913,8 +1913,8 @@ namespace DataPlotter
                         Brush TargetBeginPointBrush = new System.Drawing.SolidBrush(Color.Black);
 
                         Common.Position item_buf;
-                        Point ChartArea2;
-                        ChartArea2 = new Point();
+                        Point targetPoint;
+                        targetPoint = new Point();
 
                         int i = 0;
 
@@ -1941,29 +1941,29 @@ namespace DataPlotter
                                     ItargetyToParam = item_buf.PosData.x;
                                 }
 
-                                ChartArea2.X = (int)(chartArea.X + ChartArea.Width / 2 + (ItargetxToParam + DisPos.PosData.x) / xRectEnd0 * (ChartArea.Width / 2));
-                                ChartArea2.Y = (int)(chartArea.Top + ChartArea.Height / 2 + (ItargetyToParam + DisPos.PosData.y) / yRectEnd0 * (ChartArea.Height / 2));
+                                targetPoint.X = (int)(chartArea.X + ChartArea.Width / 2 + (ItargetxToParam + DisPos.PosData.x) / xRectEnd0 * (ChartArea.Width / 2));
+                                targetPoint.Y = (int)(chartArea.Top + ChartArea.Height / 2 + (ItargetyToParam + DisPos.PosData.y) / yRectEnd0 * (ChartArea.Height / 2));
 
-                                if (ChartArea2.X > chartArea.X + ChartArea.Width)
+                                if (targetPoint.X > chartArea.X + ChartArea.Width)
                                 {
-                                    ChartArea2.X = chartArea.X + ChartArea.Width;
+                                    targetPoint.X = chartArea.X + ChartArea.Width;
                                 }
-                                else if (ChartArea2.X < chartArea.X)
+                                else if (targetPoint.X < chartArea.X)
                                 {
-                                    ChartArea2.X = chartArea.X;
+                                    targetPoint.X = chartArea.X;
                                 }
 
-                                if (ChartArea2.Y > chartArea.Y + ChartArea.Height)
+                                if (targetPoint.Y > chartArea.Y + ChartArea.Height)
                                 {
-                                    ChartArea2.Y = chartArea.Y + ChartArea.Height;
+                                    targetPoint.Y = chartArea.Y + ChartArea.Height;
                                 }
-                                else if (ChartArea2.Y < chartArea.Y)
+                                else if (targetPoint.Y < chartArea.Y)
                                 {
-                                    ChartArea2.Y = chartArea.Y;
+                                    targetPoint.Y = chartArea.Y;
                                 }
 
                                 //以画点方式显示
-                                g.FillEllipse(TargetPointBrush, ChartArea2.X - PointWidth, ChartArea2.Y - PointWidth, PointWidth * 2, PointWidth * 2);
+                                g.FillEllipse(TargetPointBrush, targetPoint.X - PointWidth, targetPoint.Y - PointWidth, PointWidth * 2, PointWidth * 2);
                             }
                             //绘制目标位置图片
                             if (IsDrawTargetImage)
@@ -1985,28 +1985,28 @@ namespace DataPlotter
                                     ItargetyToParam = item_buf.PosData.x;
                                 }
 
-                                ChartArea2.X = (int)(chartArea.X + ChartArea.Width / 2 + (ItargetxToParam + DisPos.PosData.x) / xRectEnd0 * (ChartArea.Width / 2));
-                                ChartArea2.Y = (int)(chartArea.Top + ChartArea.Height / 2 + (ItargetyToParam + DisPos.PosData.y) / yRectEnd0 * (ChartArea.Height / 2));
+                                targetPoint.X = (int)(chartArea.X + ChartArea.Width / 2 + (ItargetxToParam + DisPos.PosData.x) / xRectEnd0 * (ChartArea.Width / 2));
+                                targetPoint.Y = (int)(chartArea.Top + ChartArea.Height / 2 + (ItargetyToParam + DisPos.PosData.y) / yRectEnd0 * (ChartArea.Height / 2));
 
-                                if (ChartArea2.X > chartArea.X + ChartArea.Width)
+                                if (targetPoint.X > chartArea.X + ChartArea.Width)
                                 {
-                                    ChartArea2.X = chartArea.X + ChartArea.Width;
+                                    targetPoint.X = chartArea.X + ChartArea.Width;
                                 }
-                                else if (ChartArea2.X < chartArea.X)
+                                else if (targetPoint.X < chartArea.X)
                                 {
-                                    ChartArea2.X = chartArea.X;
-                                }
-
-                                if (ChartArea2.Y > chartArea.Y + ChartArea.Height)
-                                {
-                                    ChartArea2.Y = chartArea.Y + ChartArea.Height;
-                                }
-                                else if (ChartArea2.Y < chartArea.Y)
-                                {
-                                    ChartArea2.Y = chartArea.Y;
+                                    targetPoint.X = chartArea.X;
                                 }
 
-                                Rectangle BackGroundRect = new Rectangle((int)(ChartArea2.X - TargetWidth), (int)(ChartArea2.Y - TargetHeight), (int)TargetWidth * 2, (int)TargetHeight * 2);//目标图片
+                                if (targetPoint.Y > chartArea.Y + ChartArea.Height)
+                                {
+                                    targetPoint.Y = chartArea.Y + ChartArea.Height;
+                                }
+                                else if (targetPoint.Y < chartArea.Y)
+                                {
+                                    targetPoint.Y = chartArea.Y;
+                                }
+
+                                Rectangle BackGroundRect = new Rectangle((int)(targetPoint.X - TargetWidth), (int)(targetPoint.Y - TargetHeight), (int)TargetWidth * 2, (int)TargetHeight * 2);//目标图片
                                 if (i1 == 0)
                                 {
                                     g.DrawImage(TargetImage1, BackGroundRect);
@@ -2224,14 +2224,14 @@ namespace DataPlotter
                     int ShipLongitudeDegree = (int)(Shippos.PosData.longitude);
                     double ShipLongitudeMinute = (Shippos.PosData.longitude - ShipLongitudeDegree) * 60;
 
-                    string vbInLine = "\r\n";
-                    shipInfoLabelX.Text = "      " + MessageStr + vbInLine;
-                    shipInfoLabelX.Text = shipInfoLabelX.Text + "___________________________" + vbInLine;
+                    string vbCrLf = "\r\n";
+                    shipInfoLabelX.Text = "      " + MessageStr + vbCrLf;
+                    shipInfoLabelX.Text = shipInfoLabelX.Text + "___________________________" + vbCrLf;
 
-                    shipInfoLabelX.Text = shipInfoLabelX.Text + "  测量船北: " + Shippos.PosData.x.ToString("F2") + "m" + vbInLine;
-                    shipInfoLabelX.Text = shipInfoLabelX.Text + "  测量船东: " + Shippos.PosData.y.ToString("F2") + "m" + vbInLine;
-                    shipInfoLabelX.Text = shipInfoLabelX.Text + "  测量船纬度: " + ShipLatitudeDegree.ToString() + "°" + ShipLatitudeMinute.ToString("F6") + "'N" + vbInLine;
-                    shipInfoLabelX.Text = shipInfoLabelX.Text + "  测量船经度: " + ShipLongitudeDegree.ToString() + "°" + ShipLongitudeMinute.ToString("F6") + "'E" + vbInLine;
+                    shipInfoLabelX.Text = shipInfoLabelX.Text + "  测量船北: " + Shippos.PosData.x.ToString("F2") + "m" + vbCrLf;
+                    shipInfoLabelX.Text = shipInfoLabelX.Text + "  测量船东: " + Shippos.PosData.y.ToString("F2") + "m" + vbCrLf;
+                    shipInfoLabelX.Text = shipInfoLabelX.Text + "  测量船纬度: " + ShipLatitudeDegree.ToString() + "°" + ShipLatitudeMinute.ToString("F6") + "'N" + vbCrLf;
+                    shipInfoLabelX.Text = shipInfoLabelX.Text + "  测量船经度: " + ShipLongitudeDegree.ToString() + "°" + ShipLongitudeMinute.ToString("F6") + "'E" + vbCrLf;
 
                     target1InfoLabelX.Text = "";
                     target2InfoLabelX.Text = "";
@@ -2265,13 +2265,13 @@ namespace DataPlotter
                         #region 目标位置置顶
                         if (ValidTargetNum == 1)
                         {
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "___________________________" + vbInLine;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "___________________________" + vbCrLf;
                             //显示目标一米制坐标
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbInLine;
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbInLine;
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbInLine;
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbInLine;
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbInLine;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbCrLf;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbCrLf;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbCrLf;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbCrLf;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbCrLf;
 
                             break;
                         }
@@ -2287,13 +2287,13 @@ namespace DataPlotter
                                 target5InfoLabelX.BackColor = Color.White;
                             }
                             //显示目标一米制坐标
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "___________________________" + vbInLine;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "___________________________" + vbCrLf;
 
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbInLine;
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbInLine;
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbInLine;
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbInLine;
-                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbInLine;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbCrLf;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbCrLf;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbCrLf;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbCrLf;
+                            target1InfoLabelX.Text = target1InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbCrLf;
                         }
                         else if (i == 1)
                         {
@@ -2306,13 +2306,13 @@ namespace DataPlotter
                                 target5InfoLabelX.BackColor = Color.White;
                             }
                             //显示目标二米制坐标
-                            target2InfoLabelX.Text = target2InfoLabelX.Text + "___________________________" + vbInLine;
+                            target2InfoLabelX.Text = target2InfoLabelX.Text + "___________________________" + vbCrLf;
 
-                            target2InfoLabelX.Text = target2InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbInLine;
-                            target2InfoLabelX.Text = target2InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbInLine;
-                            target2InfoLabelX.Text = target2InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbInLine;
-                            target2InfoLabelX.Text = target2InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbInLine;
-                            target2InfoLabelX.Text = target2InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbInLine;
+                            target2InfoLabelX.Text = target2InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbCrLf;
+                            target2InfoLabelX.Text = target2InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbCrLf;
+                            target2InfoLabelX.Text = target2InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbCrLf;
+                            target2InfoLabelX.Text = target2InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbCrLf;
+                            target2InfoLabelX.Text = target2InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbCrLf;
                         }
                         else if (i == 2)
                         {
@@ -2325,13 +2325,13 @@ namespace DataPlotter
                                 target5InfoLabelX.BackColor = Color.White;
                             }
                             //显示目标三米制坐标
-                            target3InfoLabelX.Text = target3InfoLabelX.Text + "___________________________" + vbInLine;
+                            target3InfoLabelX.Text = target3InfoLabelX.Text + "___________________________" + vbCrLf;
 
-                            target3InfoLabelX.Text = target3InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbInLine;
-                            target3InfoLabelX.Text = target3InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbInLine;
-                            target3InfoLabelX.Text = target3InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbInLine;
-                            target3InfoLabelX.Text = target3InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbInLine;
-                            target3InfoLabelX.Text = target3InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbInLine;
+                            target3InfoLabelX.Text = target3InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbCrLf;
+                            target3InfoLabelX.Text = target3InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbCrLf;
+                            target3InfoLabelX.Text = target3InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbCrLf;
+                            target3InfoLabelX.Text = target3InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbCrLf;
+                            target3InfoLabelX.Text = target3InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbCrLf;
                         }
                         else if (i == 3)
                         {
@@ -2344,13 +2344,13 @@ namespace DataPlotter
                                 target5InfoLabelX.BackColor = Color.White;
                             }
                             //显示目标四米制坐标
-                            target4InfoLabelX.Text = target4InfoLabelX.Text + "___________________________" + vbInLine;
+                            target4InfoLabelX.Text = target4InfoLabelX.Text + "___________________________" + vbCrLf;
 
-                            target4InfoLabelX.Text = target4InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbInLine;
-                            target4InfoLabelX.Text = target4InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbInLine;
-                            target4InfoLabelX.Text = target4InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbInLine;
-                            target4InfoLabelX.Text = target4InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbInLine;
-                            target4InfoLabelX.Text = target4InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbInLine;
+                            target4InfoLabelX.Text = target4InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbCrLf;
+                            target4InfoLabelX.Text = target4InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbCrLf;
+                            target4InfoLabelX.Text = target4InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbCrLf;
+                            target4InfoLabelX.Text = target4InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbCrLf;
+                            target4InfoLabelX.Text = target4InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbCrLf;
                         }
                         else if (i == 4)
                         {
@@ -2363,13 +2363,13 @@ namespace DataPlotter
                                 target5InfoLabelX.BackColor = Color.LightGray;
                             }
                             //显示目标五米制坐标
-                            target5InfoLabelX.Text = target5InfoLabelX.Text + "___________________________" + vbInLine;
+                            target5InfoLabelX.Text = target5InfoLabelX.Text + "___________________________" + vbCrLf;
 
-                            target5InfoLabelX.Text = target5InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbInLine;
-                            target5InfoLabelX.Text = target5InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbInLine;
-                            target5InfoLabelX.Text = target5InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbInLine;
-                            target5InfoLabelX.Text = target5InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbInLine;
-                            target5InfoLabelX.Text = target5InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbInLine;
+                            target5InfoLabelX.Text = target5InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "北: " + Targetpos[i].PosData.x.ToString("F2") + "m" + vbCrLf;
+                            target5InfoLabelX.Text = target5InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "东: " + Targetpos[i].PosData.y.ToString("F2") + "m" + vbCrLf;
+                            target5InfoLabelX.Text = target5InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "纬度: " + TargetlatitudeDegree.ToString() + "°" + TargetlatitudeMinute.ToString("F6") + "'N" + vbCrLf;
+                            target5InfoLabelX.Text = target5InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "经度: " + TargetlongitudeDegree.ToString() + "°" + TargetlongitudeMinute.ToString("F6") + "'E" + vbCrLf;
+                            target5InfoLabelX.Text = target5InfoLabelX.Text + "  目标" + (StaticGroupNum * TargetCount + i + 1).ToString() + "斜距: " + Targetpos[i].PosData.r.ToString("F2") + "m" + vbCrLf;
                         }
                         #endregion 目标位置置顶
 
@@ -2768,7 +2768,7 @@ namespace DataPlotter
         /// <param name="pos1"></param>
         /// <param name="pos2"></param>
         /// <returns></returns>
-        private double CalSlantRange1(Common.Position pos1, Common.Position pos2)
+        private double CalSlantRange(Common.Position pos1, Common.Position pos2)
         {
             double SlantRange1 = Math.Sqrt(((pos1.PosData.x - pos2.PosData.x) * ((pos1.PosData.x - pos2.PosData.x)) +
                 (pos1.PosData.y - pos2.PosData.y) * ((pos1.PosData.y - pos2.PosData.y))));
@@ -2827,33 +2827,33 @@ namespace DataPlotter
         {
             if (targetNum == 0)
             {
-                Target1ToPreRange = CalSlantRange1(targetPos, preTargetPos);
+                Target1ToPreRange = CalSlantRange(targetPos, preTargetPos);
             }
             else if (targetNum == 1)
             {
-                Target2ToPreRange = CalSlantRange1(targetPos, preTargetPos);
+                Target2ToPreRange = CalSlantRange(targetPos, preTargetPos);
             }
             else if (targetNum == 2)
             {
-                Target3ToPreRange = CalSlantRange1(targetPos, preTargetPos);
+                Target3ToPreRange = CalSlantRange(targetPos, preTargetPos);
             }
             else if (targetNum == 3)
             {
-                Target4ToPreRange = CalSlantRange1(targetPos, preTargetPos);
+                Target4ToPreRange = CalSlantRange(targetPos, preTargetPos);
             }
             else if (targetNum == 4)
             {
-                Target5ToPreRange = CalSlantRange1(targetPos, preTargetPos);
+                Target5ToPreRange = CalSlantRange(targetPos, preTargetPos);
             }
-            string vbInLine = "\r\n";
+            string vbCrLf = "\r\n";
             targetToPrePosLabelX.Text = "";
-            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "___________________________" + vbInLine;
+            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "___________________________" + vbCrLf;
 
-            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "  目标1与预设距离" + Target1ToPreRange.ToString("F2") + "m" + vbInLine;
-            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "  目标2与预设距离" + Target2ToPreRange.ToString("F2") + "m" + vbInLine;
-            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "  目标3与预设距离" + Target3ToPreRange.ToString("F2") + "m" + vbInLine;
-            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "  目标4与预设距离" + Target4ToPreRange.ToString("F2") + "m" + vbInLine;
-            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "  目标5与预设距离" + Target5ToPreRange.ToString("F2") + "m" + vbInLine;
+            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "  目标1与预设距离" + Target1ToPreRange.ToString("F2") + "m" + vbCrLf;
+            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "  目标2与预设距离" + Target2ToPreRange.ToString("F2") + "m" + vbCrLf;
+            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "  目标3与预设距离" + Target3ToPreRange.ToString("F2") + "m" + vbCrLf;
+            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "  目标4与预设距离" + Target4ToPreRange.ToString("F2") + "m" + vbCrLf;
+            targetToPrePosLabelX.Text = targetToPrePosLabelX.Text + "  目标5与预设距离" + Target5ToPreRange.ToString("F2") + "m" + vbCrLf;
 
         }
         #endregion
