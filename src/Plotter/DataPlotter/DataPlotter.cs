@@ -1030,9 +1030,7 @@ namespace DataPlotter
                 MousePosLabel.Location = new Point(MessureRangeLabel.Left - 150, ClientRectangle.Bottom - borderBottom / 2);
             }
 
-            int shipInfoLabelXNewX = ClientRectangle.Left;
-            int shipInfoLabelXNewY = 0;
-            shipInfoLabelX.Location = new Point(shipInfoLabelXNewX, shipInfoLabelXNewY);
+            shipInfoLabelX.Location = new Point(ClientRectangle.Left, 0);
         }
 
         /// <summary>
@@ -1100,9 +1098,7 @@ namespace DataPlotter
 
                 MousePosLabel.Location = new Point(MessureRangeLabel.Left - 150, ClientRectangle.Bottom - borderBottom / 2);
 
-                int shipInfoLabelXNewX = ClientRectangle.Left;
-                int shipInfoLabelXNewY = 0;
-                shipInfoLabelX.Location = new Point(shipInfoLabelXNewX, shipInfoLabelXNewY);
+                shipInfoLabelX.Location = new Point(ClientRectangle.Left, 0);
 
                 //目标颜色框显示
 
@@ -1126,11 +1122,11 @@ namespace DataPlotter
 
 
 
-                target1ColorLabel.Text = "目标" + ((StaticGroupNum * TargetCount + 0 + 1).ToString());
-                target2ColorLabel.Text = "目标" + ((StaticGroupNum * TargetCount + 1 + 1).ToString());
-                target3ColorLabel.Text = "目标" + ((StaticGroupNum * TargetCount + 2 + 1).ToString());
-                target4ColorLabel.Text = "目标" + ((StaticGroupNum * TargetCount + 3 + 1).ToString());
-                target5ColorLabel.Text = "目标" + ((StaticGroupNum * TargetCount + 4 + 1).ToString());
+                target1ColorLabel.Text = "目标" + (StaticGroupNum * TargetCount + 1).ToString();
+                target2ColorLabel.Text = "目标" + (StaticGroupNum * TargetCount + 2).ToString();
+                target3ColorLabel.Text = "目标" + (StaticGroupNum * TargetCount + 3).ToString();
+                target4ColorLabel.Text = "目标" + (StaticGroupNum * TargetCount + 4).ToString();
+                target5ColorLabel.Text = "目标" + (StaticGroupNum * TargetCount + 5).ToString();
 
                 target5ColorPictureBox.Location = new Point(Target5ColorlabelX, Target5ColorlabelY);
                 target5ColorLabel.Location = new Point(target5ColorPictureBox.Left - target5ColorLabel.Width,
@@ -1258,20 +1254,20 @@ namespace DataPlotter
                     LabelText = "W";
                     textSize = g.MeasureString(LabelText, fontAxis);
                     g.DrawString(LabelText, cardinalDirectionFont, WordBrush,
-                        (float)(centerPoint.X - L0),
+                        centerPoint.X - L0,
                         centerPoint.Y - textSize.Height / 2);
 
                     LabelText = "E";
                     textSize = g.MeasureString(LabelText, fontAxis);
                     g.DrawString(LabelText, cardinalDirectionFont, WordBrush,
-                        (float)(centerPoint.X + L0 - RightDis),
+                        centerPoint.X + L0 - RightDis,
                         centerPoint.Y - textSize.Height / 2);
 
                     LabelText = "N";
                     textSize = g.MeasureString(LabelText, fontAxis);
                     g.DrawString(LabelText, cardinalDirectionFont, WordBrush,
                         centerPoint.X - textSize.Width / 2,
-                        (float)(centerPoint.Y - L0));
+                        centerPoint.Y - L0);
 
                     LabelText = "S";
                     textSize = g.MeasureString(LabelText, fontAxis);
@@ -1540,7 +1536,7 @@ namespace DataPlotter
                             double YCoord = Y1 - yGeoToScreen(YStep);
                             for (gridIndex = 0; gridIndex <= GridScale; ++gridIndex)
                             {
-                                g.DrawLine(PenGrid, (float)borderLeft, (float)YCoord, (float)(bm.Width + borderLeft), (float)YCoord);//绘制水平网格
+                                g.DrawLine(PenGrid, borderLeft, (float)YCoord, bm.Width + borderLeft, (float)YCoord);//绘制水平网格
                                 LabelText = YStep.ToString(yFormat);//得到水平网格上注释YStep信息
                                 textSize = g.MeasureString(LabelText, this.Font);
                                 double XStep = X1;
@@ -1562,7 +1558,7 @@ namespace DataPlotter
                             for (gridIndex = 0; gridIndex <= GridScale; ++gridIndex)
                             {
 
-                                g.DrawLine(PenGrid, borderLeft, (float)YCoord, (float)(bm.Width + borderLeft), (float)YCoord);
+                                g.DrawLine(PenGrid, borderLeft, (float)YCoord, bm.Width + borderLeft, (float)YCoord);
                                 LabelText = YStep.ToString(yFormat);
                                 textSize = g.MeasureString(LabelText, this.Font);
                                 double XStep = X1;
@@ -1821,13 +1817,11 @@ namespace DataPlotter
                 {
                     if (PlotterDrawMode == ControlDrawMode.RectMode)
                     {
-                        Common.Position PreTarget1, PreTarget2, PreTarget3, PreTarget4, PreTarget5;
                         Font PreTargetFont = new System.Drawing.Font("Tahoma", 9.0f, FontStyle.Regular);
 
                         //显示预设目标1的四类鼠标
-                        PreTarget1 = PreTarget1Pos;
-                        int X = (int)xGeoToScreen(PreTarget1.PosData.y) + borderLeft;
-                        int Y = (int)(H0 - yGeoToScreen(PreTarget1.PosData.x)) + borderTop;
+                        int X = (int)xGeoToScreen(PreTarget1Pos.PosData.y) + borderLeft;
+                        int Y = (int)(H0 - yGeoToScreen(PreTarget1Pos.PosData.x)) + borderTop;
                         Rectangle BackGroundRect = new Rectangle((int)(X - PreTargetWidth), (int)(Y - PreTargetHeight), (int)PreTargetWidth * 2, (int)PreTargetHeight * 2);//预设目标1
                         g.DrawImage(PreTargetImage[0], BackGroundRect);
                         LabelText = "1#标记点";
@@ -1836,9 +1830,8 @@ namespace DataPlotter
                             (int)(X - PreTargetWidth), (int)(Y - PreTargetHeight - textSize.Height));
 
                         //显示预设目标2的四类鼠标
-                        PreTarget2 = PreTarget2Pos;
-                        X = (int)xGeoToScreen(PreTarget2.PosData.y) + borderLeft;
-                        Y = (int)(H0 - yGeoToScreen(PreTarget2.PosData.x)) + borderTop;
+                        X = (int)xGeoToScreen(PreTarget2Pos.PosData.y) + borderLeft;
+                        Y = (int)(H0 - yGeoToScreen(PreTarget2Pos.PosData.x)) + borderTop;
                         BackGroundRect = new Rectangle((int)(X - PreTargetWidth), (int)(Y - PreTargetHeight), (int)PreTargetWidth * 2, (int)PreTargetHeight * 2);//预设目标1
                         g.DrawImage(PreTargetImage[1], BackGroundRect);
                         LabelText = "2#标记点";
@@ -1847,9 +1840,8 @@ namespace DataPlotter
                             (int)(X - PreTargetWidth), (int)(Y - PreTargetHeight - textSize.Height));
 
                         //显示预设目标3的四类鼠标
-                        PreTarget3 = PreTarget3Pos;
-                        X = (int)xGeoToScreen(PreTarget3.PosData.y) + borderLeft;
-                        Y = (int)(H0 - yGeoToScreen(PreTarget3.PosData.x)) + borderTop;
+                        X = (int)xGeoToScreen(PreTarget3Pos.PosData.y) + borderLeft;
+                        Y = (int)(H0 - yGeoToScreen(PreTarget3Pos.PosData.x)) + borderTop;
                         BackGroundRect = new Rectangle((int)(X - PreTargetWidth), (int)(Y - PreTargetHeight), (int)PreTargetWidth * 2, (int)PreTargetHeight * 2);//预设目标1
                         g.DrawImage(PreTargetImage[2], BackGroundRect);
                         LabelText = "3#标记点";
@@ -1857,9 +1849,8 @@ namespace DataPlotter
                         g.DrawString(LabelText, PreTargetFont, System.Drawing.Brushes.DimGray,
                             (int)(X - PreTargetWidth), (int)(Y - PreTargetHeight - textSize.Height));
                         //显示预设目标4的四类鼠标
-                        PreTarget4 = PreTarget4Pos;
-                        X = (int)xGeoToScreen(PreTarget4.PosData.y) + borderLeft;
-                        Y = (int)(H0 - yGeoToScreen(PreTarget4.PosData.x)) + borderTop;
+                        X = (int)xGeoToScreen(PreTarget4Pos.PosData.y) + borderLeft;
+                        Y = (int)(H0 - yGeoToScreen(PreTarget4Pos.PosData.x)) + borderTop;
                         BackGroundRect = new Rectangle((int)(X - PreTargetWidth), (int)(Y - PreTargetHeight), (int)PreTargetWidth * 2, (int)PreTargetHeight * 2);//预设目标1
                         g.DrawImage(PreTargetImage[3], BackGroundRect);
                         LabelText = "4#标记点";
@@ -1867,9 +1858,8 @@ namespace DataPlotter
                         g.DrawString(LabelText, PreTargetFont, System.Drawing.Brushes.DimGray,
                             (int)(X - PreTargetWidth), (int)(Y - PreTargetHeight - textSize.Height));
                         //显示预设目标5的四类鼠标
-                        PreTarget5 = PreTarget5Pos;
-                        X = (int)xGeoToScreen(PreTarget5.PosData.y) + borderLeft;
-                        Y = (int)(H0 - yGeoToScreen(PreTarget5.PosData.x)) + borderTop;
+                        X = (int)xGeoToScreen(PreTarget5Pos.PosData.y) + borderLeft;
+                        Y = (int)(H0 - yGeoToScreen(PreTarget5Pos.PosData.x)) + borderTop;
                         BackGroundRect = new Rectangle((int)(X - PreTargetWidth), (int)(Y - PreTargetHeight), (int)PreTargetWidth * 2, (int)PreTargetHeight * 2);//预设目标1
                         g.DrawImage(PreTargetImage[4], BackGroundRect);
                         LabelText = "5#标记点";
@@ -2770,9 +2760,8 @@ namespace DataPlotter
         /// <returns></returns>
         private double CalSlantRange(Common.Position pos1, Common.Position pos2)
         {
-            double SlantRange1 = Math.Sqrt(((pos1.PosData.x - pos2.PosData.x) * ((pos1.PosData.x - pos2.PosData.x)) +
-                (pos1.PosData.y - pos2.PosData.y) * ((pos1.PosData.y - pos2.PosData.y))));
-            return SlantRange1;
+            return Math.Sqrt((pos1.PosData.x - pos2.PosData.x) * (pos1.PosData.x - pos2.PosData.x) +
+                (pos1.PosData.y - pos2.PosData.y) * (pos1.PosData.y - pos2.PosData.y));
         }
         #endregion
         /// <summary>
@@ -2982,7 +2971,7 @@ namespace DataPlotter
             if (xCenter >= xRectStart && xCenter <= xRectEnd
                 && yCenter >= yRectStart && yCenter <= yRectEnd)
             {
-                double chartAreaRate = (double)chartArea.Width / (double)chartArea.Height; //判断是否更宽
+                double chartAreaRate = (double)chartArea.Width / chartArea.Height; //判断是否更宽
 
                 if (!yRectEnd.Equals(yRectStart))  //非数据为0的情况
                 {
@@ -3012,7 +3001,7 @@ namespace DataPlotter
             if (xCenter >= xRectStart && xCenter <= xRectEnd
                 && yCenter >= yRectStart && yCenter <= yRectEnd)
             {
-                double chartAreaRate = (double)chartArea.Width / (double)chartArea.Height; //判断是否更宽
+                double chartAreaRate = (double)chartArea.Width / chartArea.Height; //判断是否更宽
 
                 if (!yRectEnd.Equals(yRectStart))  //非数据为0的情况
                 {
@@ -3049,16 +3038,12 @@ namespace DataPlotter
 
                 //屏幕物理坐标系和图形坐标系中Y方向正负相反
 
-                Point p = new Point(e.X, e.Y);
-
                 double xF = xScreenToGeo(e.X);
                 double yF = yScreenToGeo(e.Y);
                 if (ButtonOn != ShortCutsType.Measure && e.Button == MouseButtons.Right)
                 {
                     MousePos.SetXY(xF, yF, 0);
-                    string Coordinate = "";
-                    Coordinate = "坐标(北:" + yF.ToString("F2") + ",东:" + xF.ToString("F2") + ")";
-                    CoordinateToolStripMenuItem.Text = Coordinate;
+                    CoordinateToolStripMenuItem.Text = "坐标(北:" + yF.ToString("F2") + ",东:" + xF.ToString("F2") + ")";
                     rightKeyContextMenuStrip.Show(PointToScreen(e.Location));
                 }
                 #region 测距
@@ -3092,8 +3077,7 @@ namespace DataPlotter
         /// <returns></returns>
         private double CalTwoPointsRange(PointF startPoint, PointF endPoint)
         {
-            double TwoPointsRange = Math.Sqrt(Math.Pow((endPoint.X - startPoint.X), 2) + Math.Pow((endPoint.Y - startPoint.Y), 2));
-            return TwoPointsRange;
+            return Math.Sqrt(Math.Pow(endPoint.X - startPoint.X, 2) + Math.Pow(endPoint.Y - startPoint.Y, 2));
         }
         #endregion
         void DataPlotter_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -3145,14 +3129,10 @@ namespace DataPlotter
                 //固定显示时鼠标拖动绘图
                 if (MouseButtonDown == Mousedn.Right)
                 {
-                    double xcor_max = 0;
-                    double xcor_min = 0;
-                    double ycor_max = 0;
-                    double ycor_min = 0;
-                    xcor_min = xRectStart - (e.X - MouseDownLocation.X) * (xRectEnd - xRectStart) / W0;
-                    ycor_max = yRectStart + (e.Y - MouseDownLocation.Y) * (yRectEnd - yRectStart) / H0;
-                    xcor_max = xRectEnd - (e.X - MouseDownLocation.X) * (xRectEnd - xRectStart) / W0;
-                    ycor_min = yRectEnd + (e.Y - MouseDownLocation.Y) * (yRectEnd - yRectStart) / H0;
+                    double xcor_min = xRectStart - (e.X - MouseDownLocation.X) * (xRectEnd - xRectStart) / W0;
+                    double ycor_max = yRectStart + (e.Y - MouseDownLocation.Y) * (yRectEnd - yRectStart) / H0;
+                    double xcor_max = xRectEnd - (e.X - MouseDownLocation.X) * (xRectEnd - xRectStart) / W0;
+                    double ycor_min = yRectEnd + (e.Y - MouseDownLocation.Y) * (yRectEnd - yRectStart) / H0;
 
                     xRectStart = xcor_min;
                     xRectEnd = xcor_max;
@@ -3167,13 +3147,10 @@ namespace DataPlotter
                 //非直接鼠标拖动绘图
                 else
                 {
-                    double xF = 0;
-                    double yF = 0;
-
                     if (IsDrawing) Invalidate();//重画测距参考线
 
-                    xF = xScreenToGeo(e.X);
-                    yF = yScreenToGeo(e.Y);
+                    double xF = xScreenToGeo(e.X);
+                    double yF = yScreenToGeo(e.Y);
                     MousePos.SetXY(xF, yF, 0);
                     MousePosLabel.Text = "坐标:(" + MousePos.X.ToString("F1") + "m, " + MousePos.Y.ToString("F1") + "m)";
                 }
@@ -3201,12 +3178,6 @@ namespace DataPlotter
                 MeasureRangeList.Clear(); //清空测量端点记录
                 TotalRange = 0.0;
 
-                //屏幕物理坐标系和图形坐标系中Y方向正负相反
-
-                Point p = new Point(e.X, e.Y);
-
-                double xF = xScreenToGeo(e.X);
-                double yF = yScreenToGeo(e.Y);
                 #region 测距
                 //单击多次可选择起始和终止端
                 if ((ButtonOn == ShortCutsType.Measure) && (e.Button == MouseButtons.Left))
@@ -3267,9 +3238,7 @@ namespace DataPlotter
 
             ButtonOn = ShortCutsType.Arrow;
 
-            int shipInfoLabelXNewX = ClientRectangle.Width - shipInfoLabelX.Width;
-            int shipInfoLabelXNewY = 0;
-            shipInfoLabelX.Location = new Point(shipInfoLabelXNewX, shipInfoLabelXNewY);
+            shipInfoLabelX.Location = new Point(ClientRectangle.Width - shipInfoLabelX.Width, 0);
             IsPrint = true;
 
             Invalidate();
@@ -3284,13 +3253,7 @@ namespace DataPlotter
         /// <returns></returns>
         private PointF PointGeoToScreen(PointF geoPoint)
         {
-            PointF pf = new PointF()
-            {
-                X = (float)xGeoToScreen(geoPoint.X) + borderLeft,
-                Y = Y1 - (float)yGeoToScreen(geoPoint.Y),
-
-        };
-            return pf;
+            return new PointF((float)xGeoToScreen(geoPoint.X) + borderLeft, Y1 - (float)yGeoToScreen(geoPoint.Y));
         }
         /// <summary>
         /// x方向距离转换为屏幕坐标
@@ -3305,12 +3268,12 @@ namespace DataPlotter
             {
                 if ((x_value <= xRectEnd) && (xRectStart <= x_value))
                 {
-                    k = (double)W0 * (x_value - xRectStart) / (xRectEnd - xRectStart);
+                    k = W0 * (x_value - xRectStart) / (xRectEnd - xRectStart);
                 }
                 else if (x_value > xRectEnd)
                 {
                     x_value = xRectEnd;
-                    k = (double)W0;
+                    k = W0;
                 }
                 else
                 {
@@ -3340,12 +3303,12 @@ namespace DataPlotter
             {
                 if ((y_value <= yRectEnd) && (yRectStart <= y_value))
                 {
-                    k = (double)H0 * (y_value - yRectStart) / (yRectEnd - yRectStart);//H0=内方格高度
+                    k = H0 * (y_value - yRectStart) / (yRectEnd - yRectStart);//H0=内方格高度
                 }
                 else if (y_value > yRectEnd)
                 {
                     y_value = yRectEnd;
-                    k = (double)H0;
+                    k = H0;
                 }
                 else
                 {
@@ -3356,7 +3319,7 @@ namespace DataPlotter
             else
             {
                 y_value = yRectEnd;
-                k = (double)H0;
+                k = H0;
             }
 
             return k;
@@ -3369,11 +3332,7 @@ namespace DataPlotter
         /// <returns>几何坐标系的X值</returns>
         public double xScreenToGeo(double x_value)
         {
-            double k = 0;
-
-            k = (x_value - X0) * (xRectEnd - xRectStart) / W0 + xRectStart;
-
-            return k;
+            return (x_value - X0) * (xRectEnd - xRectStart) / W0 + xRectStart;
         }
 
         /// <summary>
@@ -3383,11 +3342,7 @@ namespace DataPlotter
         /// <returns>几何坐标系的y值</returns>
         public double yScreenToGeo(double y_value)
         {
-            double k = H0;
-
-            k = (Y1 - y_value) * (yRectEnd - yRectStart) / H0 + yRectStart;
-
-            return k;
+            return (Y1 - y_value) * (yRectEnd - yRectStart) / H0 + yRectStart;
         }
         /// <summary>
         /// X值的屏幕坐标转换为几何坐标系
@@ -3396,11 +3351,8 @@ namespace DataPlotter
         /// <returns>几何坐标系的X值</returns>
         public double xScreenToGeo2(double x_value)
         {
-            double k = 0;
-            k = (x_value - chartArea.X - ChartArea.Width / 2)
+            return (x_value - chartArea.X - ChartArea.Width / 2)
                 * xRectEnd0 / (ChartArea.Width / 2) - DisPos.PosData.x;
-
-            return k;
         }
 
         /// <summary>
@@ -3410,10 +3362,8 @@ namespace DataPlotter
         /// <returns>几何坐标系的y值</returns>
         public double yScreenToGeo2(double y_value)
         {
-            double k = H0;
-            k = (y_value - chartArea.Top - ChartArea.Height / 2) * yRectEnd0 / (ChartArea.Height / 2)
+            return (y_value - chartArea.Top - ChartArea.Height / 2) * yRectEnd0 / (ChartArea.Height / 2)
                 - DisPos.PosData.y;
-            return k;
         }
 
         #endregion
